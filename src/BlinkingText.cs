@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(Text))]
+public class BlinkingText : MonoBehaviour
+{
+    private Text text;
+    void Start()
+    {
+        text = GetComponent<Text>();
+        StartBlinking();
+    }
+
+    IEnumerator Blink()
+    {
+        while (true)
+        {
+            // Alpha is compared as text, so only exactly 0 and 1 match. Any other starting alpha
+            // matches neither case and the loop never yields, freezing the frame.
+            switch (text.color.a.ToString())
+            {
+                case "0":
+                    text.color = new Color(text.color.r, text.color.g, text.color.b, 1f);
+                    yield return new WaitForSeconds(0.5f);
+                    break;
+                case "1":
+                    text.color = new Color(text.color.r, text.color.g, text.color.b, 0f);
+                    yield return new WaitForSeconds(0.5f);
+                    break;
+            }
+        }
+
+      
+    }
+
+    void StartBlinking()
+    {
+        // Stopping by name first keeps a second start from running two blink loops.
+        StopCoroutine("Blink");
+        StartCoroutine("Blink");
+    }
+
+    void StopBlinking()
+    {
+        StopCoroutine("Blink");
+    }
+}

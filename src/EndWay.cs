@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class EndWay : MonoBehaviour {
+    void OnTriggerExit2D(Collider2D EndWay)
+    {
+        if (EndWay.gameObject.tag == "ground")
+        {
+            // facingLeft is static, so this turns every Enemy at once.
+            Enemy.facingLeft = !Enemy.facingLeft;
+        }
+    }
+}

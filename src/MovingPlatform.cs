@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members, so attaching it changes nothing at runtime.
+/// </summary>
+public class MovingPlatform : MonoBehaviour {
+
+    
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class NextScene : MonoBehaviour {
+
+    public string levelTag;
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.tag == "Player")
+        {
+            PlayerHealth damage = col.gameObject.GetComponent<PlayerHealth>();
+            StartCoroutine(damage.secondsBeforeDisplayWin());
+        }
+
+        // Marks levelTag unlocked on any trigger entry, not only the player's.
+        PlayerPrefs.SetInt(levelTag, 1);
+
+    }
+}
