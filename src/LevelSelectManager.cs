@@ -153,18 +153,18 @@ public class LevelSelectManager : MonoBehaviour
         {
             panelQuit.SetActive(true);
         }
-        // Short form divides by 1000, 10000 or 100000 for K, M and B, checked largest first.
-        // Example: 25000 shows as "2.5M", 150000 as "1.5B". Values of exactly 1000, 10000 or
-        // 100000 fall to the next lower band.
+        // Short form divides by 1000, 1000000 or 1000000000 for K, M and B, checked largest
+        // first. Example: 25000 shows as "25K", 2500000 as "2.5M". Values of exactly 1000,
+        // 1000000 or 1000000000 fall to the next lower band.
         t.text = ""+Money;
 
-        if (Money > 100000)
+        if (Money > 1000000000)
         {
-            t.text = ((Money/100000)+"B");
+            t.text = ((Money/1000000000)+"B");
         }
-        else if (Money > 10000)
+        else if (Money > 1000000)
         {
-            t.text = ((Money/10000)+"M");
+            t.text = ((Money/1000000)+"M");
         }
         else if (Money > 1000)
         {

@@ -49,6 +49,10 @@ public class Score : MonoBehaviour {
             PlayerPrefs.SetFloat("HS", hs);
         }
 
+        meterText.text = string.Empty + Mathf.Round(meterCount.metercount);
+        meterTextGameOver.text = string.Empty + Mathf.Round(meterCount.metercount);
+        meterTextGameWin.text = string.Empty + Mathf.Round(meterCount.metercount);
+
         ht.text = "Best: " + Mathf.Round(hs);
         htGameOver.text = "Best: " + Mathf.Round(hs);
         htGameWin.text = "Best: " + Mathf.Round(hs);

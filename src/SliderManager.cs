@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class SliderManager : MonoBehaviour
 {
 	public AudioSource audio;
-	Text sliderText;
+	public Text sliderText;
 	public Slider slider;
 	public string preword;
 	// Start is called before the first frame update
