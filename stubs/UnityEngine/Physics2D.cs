@@ -126,23 +126,27 @@ namespace UnityEngine
                 }
             }
 
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            // All contacts are found first; the scripts hear of them after.
+            var earlier = contacts;
+            contacts = new HashSet<(Collider2D, Collider2D)>();
             for (var i = 0; i < colliders.Length; i++)
             {
                 for (var j = i + 1; j < colliders.Length; j++)
                 {
-                    var pair = (colliders[i], colliders[j]);
-                    if (colliders[i].gameObject != colliders[j].gameObject && colliders[i].Touches(colliders[j]) && now.Add(pair) && !contacts.Contains(pair))
+                    if (colliders[i].gameObject != colliders[j].gameObject && colliders[i].Touches(colliders[j]))
                     {
-                        Message(pair, "Enter");
+                        contacts.Add((colliders[i], colliders[j]));
                     }
                 }
             }
-            foreach (var pair in contacts.Where(p => !now.Contains(p) && !p.Item1.destroyed && !p.Item2.destroyed))
+            foreach (var pair in contacts.Where(p => !earlier.Contains(p)).ToArray())
+            {
+                Message(pair, "Enter");
+            }
+            foreach (var pair in earlier.Where(p => !contacts.Contains(p) && !p.Item1.destroyed && !p.Item2.destroyed))
             {
                 Message(pair, "Exit");
             }
-            contacts = now;
         }
 
         static void Message((Collider2D a, Collider2D b) pair, string phase)
