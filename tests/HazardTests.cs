@@ -24,6 +24,7 @@ public class HazardTests : GameTest
         platform.point = new[] { Point(0, 0), Point(2, 0), Point(2, 2) };
         platform.targetpoint = 1;
         platform.speed = 4;
+        platform.transform.position = new Vector3(9, 9);
         var platformSeen = Track(platform.transform, 0.01f, a, b, c);
 
         var wall = new GameObject().AddComponent<MoveAndUpWall>();
@@ -51,6 +52,8 @@ public class HazardTests : GameTest
         saw.speed = 3;
         var sawSeen = Track(saw.transform, 0.1f, new Vector3(0, 3), new Vector3(3, 3));
 
+        Engine.Frame(Frame);
+        Assert.True(Vector3.Distance(platform.transform.position, a) < 0.1f);
         Run(7);
         Assert.Equal(new[] { 1, 2, 0, 1 }, platformSeen.Take(4));
         Assert.Equal(new[] { 0, 1, 0 }, wallSeen.Take(3));
@@ -239,13 +242,15 @@ public class HazardTests : GameTest
         var caught = Make("bullet", 30, 0.5f);
         var grounded = Make("Untagged", 40, 0.2f).AddComponent<DestroyBulletmove>();
         grounded.destroyTime = 5;
+        var aloft = Make("Untagged", 70, 5).AddComponent<DestroyBulletmove>();
+        aloft.destroyTime = 1;
         var landing = Make("Untagged", 50, 5).AddComponent<DestroyOnGround>();
         Make("onGround", 50, 5);
         var fourth = Make("ground", 60, 5).AddComponent<Destroy4th>();
         var notFourth = Make("Untagged", 60, 5).AddComponent<Destroy4th>();
 
         Run(0.5f);
-        Assert.True(caught == null || grounded == null || landing == null || fourth == null);
+        Assert.True(caught == null && grounded == null && landing == null && fourth == null);
         Assert.False(catcher == null || notFourth == null);
         Assert.Equal(3, mob.GetComponent<Rigidbody2D>().velocity.x);
         player.transform.localScale = new Vector3(-1, 1, 1);
@@ -255,7 +260,7 @@ public class HazardTests : GameTest
         Assert.Equal(-2, bullet.transform.position.x, 1);
         Assert.True(walker.transform.position.x < -1.5f);
         Run(0.2f);
-        Assert.True(walker == null && once == null);
+        Assert.True(walker == null && once == null && aloft == null);
         Assert.False(timed == null);
         Run(2);
         Assert.True(timed == null);
@@ -308,6 +313,7 @@ public class HazardTests : GameTest
         var spear = new GameObject().AddComponent<SpearRotate>();
         spear.rotatingSpear = 3;
         var still = new GameObject().AddComponent<NoRotation>();
+        still.rotatingSpear = 2;
         var camera = Point(0, 0);
         var background = new GameObject().AddComponent<BackgroundGeneration>();
         (background.background1, background.background2, background.cam) = (Point(0, -2.4f), Point(47, -2.4f), camera);
@@ -319,7 +325,7 @@ public class HazardTests : GameTest
         Assert.Equal(0, Turned(coin, 0, 30, 0), 1);
         Assert.Equal(0, Turned(coin6, 0, 30, 0), 1);
         Assert.Equal(0, Turned(spear, 0, 0, 30), 1);
-        Assert.Equal(0, Turned(still, 0, 0, 0), 1);
+        Assert.Equal(0, Turned(still, 0, 0, 20), 1);
         RotationCoins.rotating = rotatingCoinsLevel6.rotating = false;
         Run(10 * Frame);
         Assert.Equal(0, Turned(coin, 0, 30, 0), 1);
