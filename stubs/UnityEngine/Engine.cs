@@ -77,10 +77,7 @@ namespace UnityEngine
         // Takes an object out of the scene so that it serves as a prefab for Instantiate.
         public static void Asset(GameObject prefab) { objects.Remove(prefab); }
 
-        static MonoBehaviour[] Behaviours()
-        {
-            return objects.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
-        }
+        static MonoBehaviour[] Behaviours() { return Object.FindObjectsOfType<MonoBehaviour>(); }
 
         static void Remove(Object target)
         {
@@ -126,8 +123,16 @@ namespace UnityEngine
         // Runs a coroutine to its next yield: WaitForSeconds waits in game time, anything else a frame.
         internal static bool Step(Routine routine)
         {
-            if (!routine.body.MoveNext())
+            try
             {
+                if (!routine.body.MoveNext())
+                {
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e);
                 return false;
             }
             routine.resumeFrame = frame + 1;

@@ -19,7 +19,6 @@ namespace UnityEngine
         {
             return Vector3.MoveTowards(current, target, maxDistanceDelta);
         }
-        public override string ToString() { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ")"; }
     }
 
     public struct Vector3

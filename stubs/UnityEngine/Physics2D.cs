@@ -47,7 +47,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Vector2 point;
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }
 
@@ -58,7 +57,7 @@ namespace UnityEngine
 
         static Collider2D[] Colliders()
         {
-            return Engine.objects.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<Collider2D>().Where(c => c.enabled).ToArray();
+            return Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToArray();
         }
 
         // The first collider on a layer in the mask that the segment crosses.
@@ -69,35 +68,36 @@ namespace UnityEngine
             foreach (var c in Colliders().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0))
             {
                 float enter = 0, leave = 1;
-                var centre = (Vector2)c.transform.position;
-                for (var axis = 0; axis < 2 && enter <= leave; axis++)
-                {
-                    float from = axis == 0 ? start.x : start.y, to = axis == 0 ? end.x : end.y;
-                    float low = (axis == 0 ? centre.x : centre.y) - (axis == 0 ? c.size.x : c.size.y) / 2;
-                    float high = low + (axis == 0 ? c.size.x : c.size.y);
-                    if (from == to)
-                    {
-                        leave = from < low || from > high ? -1 : leave;
-                        continue;
-                    }
-                    float t1 = (low - from) / (to - from), t2 = (high - from) / (to - from);
-                    enter = MathF.Max(enter, MathF.Min(t1, t2));
-                    leave = MathF.Min(leave, MathF.Max(t1, t2));
-                }
+                Clip(start.x, end.x, c.transform.position.x, c.size.x, ref enter, ref leave);
+                Clip(start.y, end.y, c.transform.position.y, c.size.y, ref enter, ref leave);
                 if (enter <= leave && enter < nearest)
                 {
                     nearest = enter;
-                    hit = new RaycastHit2D { collider = c, point = start + (end - start) * enter };
+                    hit = new RaycastHit2D { collider = c };
                 }
             }
             return hit;
+        }
+
+        // Narrows the part of a segment, from 0 to 1, that lies within a box along one axis.
+        static void Clip(float from, float to, float centre, float size, ref float enter, ref float leave)
+        {
+            float low = centre - size / 2, high = centre + size / 2;
+            if (from == to)
+            {
+                leave = from < low || from > high ? -1 : leave;
+                return;
+            }
+            float t1 = (low - from) / (to - from), t2 = (high - from) / (to - from);
+            enter = MathF.Max(enter, MathF.Min(t1, t2));
+            leave = MathF.Min(leave, MathF.Max(t1, t2));
         }
 
         // Moves the bodies, lands falling ones on solid ground, and sends the contact messages.
         internal static void Simulate(float deltaTime)
         {
             var colliders = Colliders();
-            foreach (var body in Engine.objects.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<Rigidbody2D>().ToArray())
+            foreach (var body in Object.FindObjectsOfType<Rigidbody2D>())
             {
                 if (!body.isKinematic)
                 {
