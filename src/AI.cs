@@ -22,11 +22,13 @@ public class AI : MonoBehaviour {
         rb.velocity = new Vector2(running, rb.velocity.y);
         // Spins 2 degrees per frame, so spin follows frame rate.
         transform.Rotate(new Vector3(0f, 0f, rotation));
-        // A hit on detectWhat layers between start and end flips direction: 5 becomes -5.
-        colliding = Physics2D.Linecast(start.position, end.position, detectWhat);
-        if (colliding)
+        // A new hit on detectWhat layers between start and end flips direction: 5 becomes -5. A
+        // hit that lasts over the next frames flips it no more.
+        bool hit = Physics2D.Linecast(start.position, end.position, detectWhat);
+        if (hit && !colliding)
         {
             running *= -1;
         }
+        colliding = hit;
 	}
 }

@@ -16,15 +16,14 @@ public class BlinkingText : MonoBehaviour
     {
         while (true)
         {
-            // Alpha is compared as text, so only exactly 0 and 1 match. Any other starting alpha
-            // matches neither case and the loop never yields, freezing the frame.
+            // Alpha is compared as text: exactly 0 shows the text, any other alpha hides it.
             switch (text.color.a.ToString())
             {
                 case "0":
                     text.color = new Color(text.color.r, text.color.g, text.color.b, 1f);
                     yield return new WaitForSeconds(0.5f);
                     break;
-                case "1":
+                default:
                     text.color = new Color(text.color.r, text.color.g, text.color.b, 0f);
                     yield return new WaitForSeconds(0.5f);
                     break;

@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class Enemy : MonoBehaviour {
 	/// <summary>
-	/// Static, so every Enemy shares one speed and one direction.
+	/// Each Enemy keeps its own speed; facingLeft is static, so every Enemy shares one direction.
 	/// </summary>
-	public static float speed = 2f;
+	public float speed = 2f;
     public static bool  facingLeft = true ;
     Rigidbody2D rbEnemy;
     Animator arEnemy;

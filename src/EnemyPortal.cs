@@ -20,13 +20,14 @@ public class EnemyPortal : MonoBehaviour
         
     }
     /// <summary>
-    /// Each player entry starts another endless loop, so repeated entries add spawns.
+    /// Each player entry starts the endless loop again, stopping the one that ran.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
         if (other.tag == "Player")
         {
-            StartCoroutine(Shoots());
+            StopCoroutine("Shoots");
+            StartCoroutine("Shoots");
         }
     }
     IEnumerator Shoots()

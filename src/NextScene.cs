@@ -11,10 +11,8 @@ public class NextScene : MonoBehaviour {
         {
             PlayerHealth damage = col.gameObject.GetComponent<PlayerHealth>();
             StartCoroutine(damage.secondsBeforeDisplayWin());
+            PlayerPrefs.SetInt(levelTag, 1);
         }
-
-        // Marks levelTag unlocked on any trigger entry, not only the player's.
-        PlayerPrefs.SetInt(levelTag, 1);
 
     }
 }

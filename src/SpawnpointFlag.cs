@@ -16,11 +16,14 @@ public class SpawnpointFlag : MonoBehaviour
         
     }
     /// <summary>
-    /// Any trigger entry, not only the player, fires both UP and Idle.
+    /// The player's entry fires both UP and Idle.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
-        anim.SetTrigger("UP");
-        anim.SetTrigger("Idle");
+        if (other.tag == "Player")
+        {
+            anim.SetTrigger("UP");
+            anim.SetTrigger("Idle");
+        }
     }
 }

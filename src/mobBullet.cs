@@ -19,7 +19,7 @@ public class mobBullet : MonoBehaviour
 
         if (player.transform.localScale.x < 0)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
     }
     /// <summary>

@@ -164,7 +164,6 @@ public class HazardTests : GameTest
     public void EnemiesWalkTurnAndHurt()
     {
         var player = Level();
-        Enemy.speed = 2;
         Enemy.facingLeft = true;
         var enemy = new GameObject().AddComponent<Enemy>();
         var enemyBody = enemy.gameObject.AddComponent<Rigidbody2D>();
@@ -201,16 +200,33 @@ public class HazardTests : GameTest
         Assert.Equal(2, enemyBody.velocity.x);
         Assert.Equal(-5, aiBody.velocity.x);
         Assert.Equal(-5, shinigamiBody.velocity.x);
+        // The wall still in the AI's line turns it only once.
+        Engine.Frame(Frame);
+        Assert.Equal(-5, aiBody.velocity.x);
 
         Make("Untagged", 0, 0.5f).AddComponent<EnemyDamage>();
         Engine.Frame(Frame);
         Assert.True(player == null);
+
+        // An enemy gone idle stops only itself.
+        for (int i = 0; i < 200 && enemyBody.velocity.x != 0; i++)
+        {
+            Engine.Frame(0.1f);
+        }
+        Assert.Equal(0, enemyBody.velocity.x);
+        var second = new GameObject().AddComponent<Enemy>();
+        var secondBody = second.gameObject.AddComponent<Rigidbody2D>();
+        secondBody.isKinematic = true;
+        second.gameObject.AddComponent<Animator>();
+        second.gameObject.AddComponent<SpriteRenderer>();
+        Engine.Frame(Frame);
+        Assert.Equal(2, secondBody.velocity.x);
     }
 
     [Fact]
     public void ShootersAndPortalsSpawnProjectiles()
     {
-        Level();
+        var player = Level();
         var shooter = new GameObject().AddComponent<Shooter>();
         (shooter.projectile, shooter.speedFactor, shooter.delay) = (Prefab("a"), 3, 1);
         new GameObject().AddComponent<Shootter>().projectile = Prefab("b");
@@ -223,6 +239,12 @@ public class HazardTests : GameTest
         Assert.Equal(new[] { new Vector3(0, 5), new Vector3(5, 0) }, Copies("b").Select(bullet => (Vector3)bullet.velocity).OrderBy(v => v.x));
         Assert.Equal(4, Copies("c").Length);
         Assert.Single(Copies("d"));
+        // Coming back into the portal keeps one spawn loop going.
+        player.transform.position = new Vector3(10, 0.5f);
+        Engine.Frame(Frame);
+        player.transform.position = new Vector3(0, 0.5f);
+        Run(2.1f);
+        Assert.Equal(6, Copies("c").Length);
     }
 
     [Fact]
@@ -256,7 +278,9 @@ public class HazardTests : GameTest
         player.transform.localScale = new Vector3(-1, 1, 1);
         Engine.Frame(Frame);
         Assert.Equal(-3, mob.speed);
+        var mobX = mob.transform.position.x;
         Run(0.5f);
+        Assert.True(mob.transform.position.x < mobX - 1);
         Assert.Equal(-2, bullet.transform.position.x, 1);
         Assert.True(walker.transform.position.x < -1.5f);
         Run(0.2f);
@@ -318,6 +342,8 @@ public class HazardTests : GameTest
         var background = new GameObject().AddComponent<BackgroundGeneration>();
         (background.background1, background.background2, background.cam) = (Point(0, -2.4f), Point(47, -2.4f), camera);
         var text = new GameObject().AddComponent<BlinkingText>().gameObject.AddComponent<Text>();
+        var half = new GameObject().AddComponent<BlinkingText>().gameObject.AddComponent<Text>();
+        half.color = new Color(1, 1, 1, 0.5f);
         var image = new GameObject().AddComponent<VisibleButton>().gameObject.AddComponent<Image>();
         var countdown = new GameObject { tag = "countdown" }.AddComponent<CountdownManager>();
 
@@ -333,6 +359,7 @@ public class HazardTests : GameTest
 
         Assert.False(image.enabled);
         Assert.Equal(1, text.color.a);
+        Assert.Equal(0, half.color.a);
         Run(0.5f);
         Assert.Equal(0, text.color.a);
 
