@@ -8,18 +8,18 @@ public class BackgroundGeneration : MonoBehaviour {
     public Transform background1;
     public Transform background2;
     public Transform cam;
-    private bool whichOne = true;
+    private bool firstIsTrailing = true;
     /// <summary>
     /// The camera x past which the trailing background jumps ahead; it moves in steps of 47.
     /// </summary>
-    private float currentHeight = 47f;
+    private float shiftPointX = 47f;
 
 	// Update is called once per frame
 	void Update () {
         // move background
-        if (currentHeight < cam.position.x)
+        if (shiftPointX < cam.position.x)
         {
-            if (whichOne)
+            if (firstIsTrailing)
             {
                 // Moving 94, two widths, puts the trailing background ahead of the leading one.
                 background1.localPosition = new Vector3(background1.localPosition.x + 94, -2.4f, 0);
@@ -28,15 +28,15 @@ public class BackgroundGeneration : MonoBehaviour {
             {
                 background2.localPosition = new Vector3(background2.localPosition.x + 94, -2.4f, 0);
             }
-            currentHeight += 47;
+            shiftPointX += 47;
             // Records which background is now trailing.
-            whichOne = !whichOne;
+            firstIsTrailing = !firstIsTrailing;
         }
 
         // Move background the other direction
-        if (currentHeight > cam.position.x + 47)
+        if (shiftPointX > cam.position.x + 47)
         {
-            if (whichOne)
+            if (firstIsTrailing)
             {
                 background2.localPosition = new Vector3(background2.localPosition.x - 94, -2.4f, 0);
             }
@@ -44,8 +44,8 @@ public class BackgroundGeneration : MonoBehaviour {
             {
                 background1.localPosition = new Vector3(background1.localPosition.x - 94, -2.4f, 0);
             }
-            currentHeight -= 47;
-            whichOne = !whichOne;
+            shiftPointX -= 47;
+            firstIsTrailing = !firstIsTrailing;
         }
         
     }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 public class EndWay : MonoBehaviour {
-    void OnTriggerExit2D(Collider2D EndWay)
+    void OnTriggerExit2D(Collider2D other)
     {
-        if (EndWay.gameObject.tag == "ground")
+        if (other.gameObject.tag == "ground")
         {
             // facingLeft is static, so this turns every Enemy at once.
             Enemy.facingLeft = !Enemy.facingLeft;

@@ -14,9 +14,9 @@ public class FallingTraps : MonoBehaviour {
 
     }
 
-    void OnTriggerEnter2D(Collider2D mmr)
+    void OnTriggerEnter2D(Collider2D other)
     {
-        if (mmr.tag == "Player")
+        if (other.tag == "Player")
         {
             // Turning kinematic off hands the trap to gravity once the player enters.
             rb.isKinematic = false;

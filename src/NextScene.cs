@@ -9,8 +9,8 @@ public class NextScene : MonoBehaviour {
     {
         if (col.tag == "Player")
         {
-            PlayerHealth damage = col.gameObject.GetComponent<PlayerHealth>();
-            StartCoroutine(damage.secondsBeforeDisplayWin());
+            PlayerHealth playerHealth = col.gameObject.GetComponent<PlayerHealth>();
+            StartCoroutine(playerHealth.secondsBeforeDisplayWin());
             PlayerPrefs.SetInt(levelTag, 1);
         }
 
