@@ -36,7 +36,7 @@ public class EnemyPortal : MonoBehaviour
         {
             // First spawn comes delay seconds after entry, then one every delay seconds.
             yield return new WaitForSeconds(delay);
-            GameObject mob = Instantiate(projectile, transform.position, Quaternion.identity);
+            Instantiate(projectile, transform.position, Quaternion.identity);
         }
     }
 }

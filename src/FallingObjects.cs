@@ -16,9 +16,7 @@ public class FallingObjects : MonoBehaviour {
         transform.Translate(Vector3.down * Time.deltaTime * speed);
         // Below y -9.65 the object is recycled to height 14 at a random x from 30 to 95.
         if (transform.position.y < -9.65) {
-            var randx = Random.Range(30, 95f);
-            var resetpos = new Vector3(randx, 14, 0);
-		    transform.position = resetpos;	
+		    transform.position = new Vector3(Random.Range(30, 95f), 14, 0);
 		}
         }
 	}

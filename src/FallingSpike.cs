@@ -19,9 +19,7 @@ public class FallingSpike : MonoBehaviour
         // Below y -13 it reappears at height 6 with a random x between -8.13 and 10.
         if(transform.position.y < -13f)
         {
-            float getY = Random.Range(-8.13f, 10f);
-            Vector3 Respawn = new Vector3(getY, 6f, 0f);
-            transform.position = Respawn;
+            transform.position = new Vector3(Random.Range(-8.13f, 10f), 6f, 0f);
         }
     }
 }

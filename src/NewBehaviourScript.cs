@@ -6,7 +6,7 @@ public class NewBehaviourScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        float currentAspect = (float) Screen.width / (float) Screen.height;
+        float currentAspect = (float) Screen.width / Screen.height;
         // Below 1 means narrower than TargetAspect, e.g. 1.33 / 1.78 gives 0.75.
         float scaleHeight = currentAspect / TargetAspect;
 
